@@ -17,10 +17,10 @@ namespace License.Library.Exceptions
         public new string Message { get; set; }
 
         /// <summary>
-        /// The base Exception message stays unset. Only the hiding Message property carries the
-        /// text.
+        /// The text is passed to the base Exception as well, so a caller that catches Exception
+        /// sees it too.
         /// </summary>
-        public ApiException(int status, string message)
+        public ApiException(int status, string message) : base(message)
         {
             this.Status = status;
             this.Message = message;
