@@ -33,7 +33,7 @@ namespace License.Library
         /// format. Changing the order or the set of fields invalidates every hash already written
         /// to the registry.
         /// </summary>
-        internal string FetchHash()
+        internal string ComputeHash()
         {
             var str = new StringBuilder();
             str.Append(Id);
@@ -54,7 +54,7 @@ namespace License.Library
         /// <param name="key"></param>
         public void Write(RegistryKey key)
         {
-            // RegPath must be set before FetchHash runs, because the hash covers the key name.
+            // RegPath must be set before ComputeHash runs, because the hash covers the key name.
             this.RegPath = key.Name;
 
             var r = new RegistryManager(key);
@@ -66,7 +66,7 @@ namespace License.Library
 
             // The hash is taken from the in-memory fields, not from what the registry holds after
             // writing.
-            Hash = this.FetchHash();
+            Hash = this.ComputeHash();
             // Read loads the hash from the "Color" value, so both names must stay in step.
             r.WriteValue(Hash, "Color");
         }
@@ -98,7 +98,7 @@ namespace License.Library
         {
             // An empty or whitespace hash is rejected before comparing, so a record with no stored
             // hash never validates.
-            if(string.IsNullOrWhiteSpace(this.Hash) || this.Hash != this.FetchHash())
+            if(string.IsNullOrWhiteSpace(this.Hash) || this.Hash != this.ComputeHash())
             {
                 throw new Exceptions.InvalidHashException();
             }

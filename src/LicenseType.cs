@@ -25,7 +25,7 @@ namespace License.Library
         /// The hash covers LicenseTypeId and Name, concatenated in this order with no separator.
         /// Changing either invalidates hashes already stored.
         /// </summary>
-        internal string FetchHash()
+        internal string ComputeHash()
         {
             var str = new StringBuilder();
             str.Append(LicenseTypeId);
@@ -47,7 +47,7 @@ namespace License.Library
             r.WriteValue(Name, nameof(Name));
             r.WriteValue(TimeLimited, nameof(TimeLimited));
 
-            Hash = this.FetchHash();
+            Hash = this.ComputeHash();
             // Read loads the hash from the "Color" value, so both names must stay in step.
             r.WriteValue(Hash, "Color");
         }
@@ -76,7 +76,7 @@ namespace License.Library
         {
             // An empty or whitespace hash always fails, as does any mismatch with the recomputed
             // hash.
-            if (string.IsNullOrWhiteSpace(this.Hash) || this.Hash != this.FetchHash())
+            if (string.IsNullOrWhiteSpace(this.Hash) || this.Hash != this.ComputeHash())
             {
                 throw new Exceptions.InvalidHashException();
             }

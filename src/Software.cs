@@ -23,7 +23,7 @@ namespace License.Library
         /// The hash covers SoftwareId then Name with no separator, so reordering breaks stored
         /// records.
         /// </summary>
-        internal string FetchHash()
+        internal string ComputeHash()
         {
             var str = new StringBuilder();
             str.Append(SoftwareId);
@@ -43,7 +43,7 @@ namespace License.Library
             r.WriteValue(SoftwareId, "Id");
             r.WriteValue(Name, nameof(Name));
 
-            Hash = this.FetchHash();
+            Hash = this.ComputeHash();
             // Read takes the hash from the "Color" value.
             r.WriteValue(Hash, "Color");
         }
@@ -70,7 +70,7 @@ namespace License.Library
 
         public void ValdiateIntegrity()
         {
-            if (string.IsNullOrWhiteSpace(this.Hash) || this.Hash != this.FetchHash())
+            if (string.IsNullOrWhiteSpace(this.Hash) || this.Hash != this.ComputeHash())
             {
                 throw new Exceptions.InvalidHashException();
             }
