@@ -84,11 +84,11 @@ namespace License.Library
             // Missing values fall back to 0 or an empty string. A key with no record therefore
             // reads as defaults with an empty hash.
             o.Id = Convert.ToInt32(r.GetValue(nameof(Id)) ?? 0);
-            o.License = (r.GetValue(nameof(License)) ?? "").ToString() ?? string.Empty;
+            o.License = (r.GetValue(nameof(License)) ?? "").ToString();
             o.FeatureId = Convert.ToInt32(r.GetValue(nameof(FeatureId)) ?? 0);
             o.Amount = Convert.ToInt32(r.GetValue(nameof(Amount)) ?? 0);
-            o.Name = (r.GetValue(nameof(Name)) ?? "").ToString() ?? string.Empty;
-            o.Hash = (r.GetValue("Color") ?? "").ToString() ?? string.Empty;
+            o.Name = (r.GetValue(nameof(Name)) ?? "").ToString();
+            o.Hash = (r.GetValue("Color") ?? "").ToString();
             o.RegPath = key.Name;
 
             return o;

@@ -64,10 +64,10 @@ namespace License.Library
 
             var o = new LicenseType();
             o.LicenseTypeId = Convert.ToInt32(r.GetValue("Id") ?? 0);
-            o.Name = (r.GetValue(nameof(Name)) ?? "").ToString() ?? string.Empty;
+            o.Name = (r.GetValue(nameof(Name)) ?? "").ToString();
             // A missing value reads as false.
             o.TimeLimited = Convert.ToBoolean(r.GetValue(nameof(TimeLimited)) ?? false);
-            o.Hash = (r.GetValue("Color") ?? "").ToString() ?? string.Empty;
+            o.Hash = (r.GetValue("Color") ?? "").ToString();
 
             return o;
         }

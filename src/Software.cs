@@ -62,8 +62,8 @@ namespace License.Library
             // Missing values read as 0 or an empty string. The empty hash then makes the integrity
             // check throw.
             o.SoftwareId = Convert.ToInt32(r.GetValue("Id") ?? 0);
-            o.Name = (r.GetValue(nameof(Name)) ?? "").ToString() ?? string.Empty;
-            o.Hash = (r.GetValue("Color") ?? "").ToString() ?? string.Empty;
+            o.Name = (r.GetValue(nameof(Name)) ?? "").ToString();
+            o.Hash = (r.GetValue("Color") ?? "").ToString();
 
             return o;
         }
